@@ -1,0 +1,7 @@
+namespace libBELLENIXCore8.DTO.Files
+{
+    public class DataFileContent
+    {
+        public DateTime Time { get; set; }
+    }
+}

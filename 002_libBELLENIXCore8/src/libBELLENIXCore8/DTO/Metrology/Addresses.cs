@@ -1,0 +1,52 @@
+using System;
+using System.Linq;
+
+namespace libBELLENIXCore8.DTO.Metrology
+{
+    /// <summary>
+    /// Provides methods for parsing and retrieving addresses.
+    /// </summary>
+    public abstract class Addresses
+    {
+        /// <summary>
+        /// Parses the addresses from the specified string.
+        /// </summary>
+        /// <param name="addr">The string containing the addresses.</param>
+        /// <returns>An array of parsed addresses.</returns>
+        public static int[] ParseAdresses(string addr)
+        {
+            // Example: "C1:3;5" gives [3, 5] and "C1:7" gives [7]. A missing colon throws
+            // IndexOutOfRangeException.
+            string[] a = addr.Split(':');
+            // int.Parse throws on an empty or non-numeric part, such as a trailing ";".
+            if (!a[1].Contains(';'))
+                return new int[] { int.Parse(a[1]) };
+            return a[1].Split(';').Select(x => int.Parse(x)).ToArray();
+        }
+
+        /// <summary>
+        /// Gets the card from the specified address.
+        /// </summary>
+        /// <param name="addr">The address.</param>
+        /// <returns>The card extracted from the address.</returns>
+        public static string GetCard(string? addr)
+        {
+            // Returns the text before the first colon, or null for a null input.
+            return addr?.Split(':')[0];
+        }
+
+        /// <summary>
+        /// Gets the address from the specified address string.
+        /// </summary>
+        /// <param name="addr">The address string.</param>
+        /// <returns>The parsed address.</returns>
+        public static int[]? GetAddress(string? addr)
+        {
+            // Null gives null here, while ParseAdresses called directly would throw.
+            if (addr != null)
+                return ParseAdresses(addr);
+            else
+                return null;
+        }
+    }
+}
