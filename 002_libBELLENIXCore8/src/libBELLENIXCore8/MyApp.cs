@@ -2,10 +2,6 @@ using System.Globalization;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using libBELLENIXCore8.DTO;
-using net.obrenor.Actions;
-using net.obrenor.Allocation;
-using net.obrenor.Threads.Pool;
-using net.obrenor.Signals;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 

@@ -6,7 +6,6 @@ using System.Runtime.CompilerServices;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.Threading.Tasks;
-using libBELLENIXCore8.Exceptions;
 using libBELLENIXCore8.Extensions;
 
 namespace libBELLENIXCore8.Licensing

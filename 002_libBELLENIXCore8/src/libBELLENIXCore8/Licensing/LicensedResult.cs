@@ -8,7 +8,7 @@ namespace libBELLENIXCore8.Licensing
         public string? Message { get; set; }        // technical message
         public string? LocalizedMessage { get; set; }       // for end user
 
-        public AvailableLicensedContentAttributes Attribute { get; set; }  // Max version, expiracy etc
+        public AvailableLicensedContentAttributes? Attribute { get; set; }  // Max version, expiracy etc
 
         /// <summary>
         /// The parameterless constructor leaves Message and LocalizedMessage null; only the other

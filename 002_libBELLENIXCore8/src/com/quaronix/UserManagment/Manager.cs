@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Text.Json;
 using libBELLENIXCore8.DTO;
 using net.obrenor.Ext;
-using net.obrenor.Threads.Pool;
 using Newtonsoft.Json;
 
 namespace com.quaronix.UserManagment
@@ -37,7 +36,7 @@ namespace com.quaronix.UserManagment
         {
             if (user.IsBellenixAdmin) return;
 
-            user._PassworBCryptSaltAndHash = BCrypt.Net.BCrypt.HashPassword(password, BCrypt.Net.SaltRevision.Revision2B);
+            user._PassworBCryptSaltAndHash = BCrypt.Net.BCrypt.HashPassword(password, BCrypt.Net.BCrypt.GenerateSalt(11, 'b'));
 
             fixed (char* passwordP = password)
             {

@@ -1,4 +1,3 @@
-using libBELLENIXCore8.Exceptions;
 using Newtonsoft.Json;
 
 namespace libBELLENIXCore8.DTO.Metrology

@@ -1,7 +1,5 @@
 using System.Collections.Concurrent;
-using libBELLENIXCore8.Exceptions;
 using libBELLENIXCore8.Interfaces;
-using libBELLENIXCore8.Tools;
 using Newtonsoft.Json;
 
 namespace libBELLENIXCore8.DTO.Metrology

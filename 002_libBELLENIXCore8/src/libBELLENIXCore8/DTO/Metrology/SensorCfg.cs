@@ -1,5 +1,4 @@
 using System.Text.Json.Serialization;
-using libBELLENIXCore8.Tools;
 using Newtonsoft.Json;
 
 namespace libBELLENIXCore8.DTO.Metrology

@@ -1,9 +1,5 @@
-using detecFiltration_8;
 using libBELLENIXCore8.Common;
 using libBELLENIXCore8.DTO.Equipments;
-using libBELLENIXCore8.DTO.Equipments.Gravimetry;
-using libBELLENIXCore8.DTO.Equipments.Temperature;
-using libBELLENIXCore8.DTO.Equipments.Weighing;
 using Newtonsoft.Json;
 using net.obrenor.Ext;
 using System.ComponentModel;

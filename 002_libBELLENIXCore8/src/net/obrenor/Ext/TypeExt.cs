@@ -67,5 +67,10 @@ namespace net.obrenor.Ext
                 catch { }
             }
         }
+
+        /// <summary>
+        /// Only an unmanaged U satisfies this constraint, which is what Unmanaged&lt;T&gt; tests.
+        /// </summary>
+        class Test<U> where U : unmanaged { }
     }
 }
