@@ -35,7 +35,7 @@ namespace CellFit.Files
                 if (retVal == 0)
                 {
                     Data = new List<FiltrationTestData>();
-                    var parts = fileLines![0].Split(InfoDelimiter);
+                    var parts = fileLines![0].Split(InfoDelimiter, StringSplitOptions.None);
                     // Parsed with the application's culture so the date format matches the bench
                     // export regardless of the machine's locale.
                     this.Date = DateTime.Parse(parts[1], ThisApp.CII);
@@ -46,7 +46,7 @@ namespace CellFit.Files
                         if (fileLines[i] == string.Empty)
                             break;
 
-                        var currentParts = fileLines[i].Split(InfoDelimiter);
+                        var currentParts = fileLines[i].Split(InfoDelimiter, StringSplitOptions.None);
                         Data.Add(new FiltrationTestData()
                         {
                             Time = double.Parse(currentParts[1], ThisApp.NS, ThisApp.CII),
@@ -78,7 +78,7 @@ namespace CellFit.Files
                 };
             // Checks the second-to-last line, which assumes the file ends with a trailing newline
             // so the last line is empty.
-            if (fileLines[fileLines.Count() - 2].Split(InfoDelimiter).Count() != 7)
+            if (fileLines[fileLines.Count() - 2].Split(InfoDelimiter, StringSplitOptions.None).Count() != 7)
                 throw new GeneralException("File doesn't seems to be a CFC one (columns)")
                 {
                     Source = "FileCFC.checkFileConsistency"

@@ -67,14 +67,14 @@ namespace CellFit.Files
         /// </summary>
         private Tuple<string[], string> GetLineInformations(string[] AllLines, int i)
         {
-            string[] parts = AllLines[i].Replace("\"", string.Empty).Split(InfoDelimiter);
+            string[] parts = AllLines[i].Replace("\"", string.Empty).Split(InfoDelimiter, StringSplitOptions.None);
             string value = parts[1];
             return Tuple.Create(parts, value);
         }
 
         private string GetLineInformations(string[] AllLines, int i, int j)
         {
-            string[] parts = AllLines[i].Replace("\"", string.Empty).Split(InfoDelimiter);
+            string[] parts = AllLines[i].Replace("\"", string.Empty).Split(InfoDelimiter, StringSplitOptions.None);
             string value = parts[j];
             return value;
         }
@@ -112,7 +112,7 @@ namespace CellFit.Files
                     // Read file header
                     for (int i = 0; i < 24; i++)
                     {
-                        string[] parts = fileLines[i].Replace("\"", string.Empty).Split(InfoDelimiter);
+                        string[] parts = fileLines[i].Replace("\"", string.Empty).Split(InfoDelimiter, StringSplitOptions.None);
                         var value = parts[1];
                         switch (i)
                         {
@@ -262,7 +262,7 @@ namespace CellFit.Files
                         if (fileLines[i] == string.Empty)
                             break;
 
-                        var parts = fileLines[i].Replace("\"", string.Empty).Split(InfoDelimiter);
+                        var parts = fileLines[i].Replace("\"", string.Empty).Split(InfoDelimiter, StringSplitOptions.None);
                         // Rows are routed by the start of the phase label; rows matching no known
                         // phase are skipped.
                         if (parts[0].ToLower().IndexOf("filtration") == 0)
@@ -349,7 +349,7 @@ namespace CellFit.Files
         {
             for (int i = 0; i < 24; i++)
             {
-                string[] parts = fileLines[i].Replace("\"", String.Empty).Split(this.InfoDelimiter);
+                string[] parts = fileLines[i].Replace("\"", String.Empty).Split(this.InfoDelimiter, StringSplitOptions.None);
                 var value = parts[1];
                 switch (i)
                 {
@@ -391,7 +391,7 @@ namespace CellFit.Files
         {
             for (int i = 0; i < 24; i++)
             {
-                var parts = fileLines[i].Replace("\"", string.Empty).Split(InfoDelimiter);
+                var parts = fileLines[i].Replace("\"", string.Empty).Split(InfoDelimiter, StringSplitOptions.None);
                 var value = parts[1];
                 switch (i)
                 {

@@ -1,3 +1,4 @@
+using CellFit.Files;
 using CellFit.Interfaces;
 
 namespace CellFit.Globals
@@ -17,5 +18,24 @@ namespace CellFit.Globals
         /// Mais par défaut, le CFC fait qu'il y a toujours 1 Bécher actif en même temps.
         /// </summary>
         public uint Beaker { get; set; }
+    }
+
+    /// <summary>
+    /// Filtration modes of a test; ConstrantFlowrate is spelled as it stands.
+    /// </summary>
+    public enum FiltrationType
+    {
+        ConstantPressure,
+        PressureStep,
+        ConstrantFlowrate
+    }
+
+    /// <summary>
+    /// Chooses whether results show mass or density-derived volume.
+    /// </summary>
+    public enum DisplayedUnit
+    {
+        Mass,
+        Volume
     }
 }

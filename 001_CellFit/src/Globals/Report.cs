@@ -41,7 +41,6 @@ namespace CellFit.Globals
 
         private ExcelPackage StartExcelInstance()
         {
-            ExcelPackage.LicenseContext = LicenseContext.Commercial;
             XlPackage = new ExcelPackage();
             return XlPackage;
         }
@@ -94,7 +93,7 @@ namespace CellFit.Globals
                 // elsewhere, the delete or the save fails, and the user sees a message box instead
                 // of an exception.
                 if (global::System.IO.File.Exists(FilePath)) global::System.IO.File.Delete(FilePath);
-                XlPackage.SaveAs(FilePath);
+                XlPackage.SaveAs(new FileInfo(FilePath));
                 // Failing to open the saved file with its associated program is ignored, because
                 // the file is already written by then.
                 try { Process.Start(new ProcessStartInfo(FilePath) { UseShellExecute = true }); } catch (Exception) { }
@@ -132,9 +131,9 @@ namespace CellFit.Globals
             int sectionNumber = 1;
 
             // Row 1 and columns 1 and 13 are shrunk to act as page margins.
-            ws.Rows[row].Height = 5d;
-            ws.Columns[col].Width = 5d;
-            ws.Columns[c].Width = 5d;
+            ws.Row(row).Height = 5d;
+            ws.Column(col).Width = 5d;
+            ws.Column(c).Width = 5d;
 
             string title = Translate("cellfit§constant_pressure_filtration_test");
             if (Test.Type == FiltrationType.PressureStep) title = Translate("cellfit§step_pressure_filtration_test");
@@ -173,7 +172,7 @@ namespace CellFit.Globals
 
             // A constant pressure test shows "pressure". Other types show the pressure as the
             // initial pressure.
-            ws.Cells[++row, col2].Value = $"{(Test.Type == FiltrationType.Pressure ? Translate("global§pressure") : Translate("global§initial_pressure"))} : {Test.Pressure} bar";
+            ws.Cells[++row, col2].Value = $"{(Test.Type == FiltrationType.ConstantPressure ? Translate("global§pressure") : Translate("global§initial_pressure"))} : {Test.Pressure} bar";
             ws.Cells[row, c2].Value = $"{Translate("global§temperature")} : {Test.Temperature} °C";
 
             // The number of pressure steps is printed only for a step test whose object is a
@@ -188,7 +187,7 @@ namespace CellFit.Globals
             // above, such as steps and pretreatment, therefore change its height.
             ExcelFormatting.ApplySingleBorder(ws.Cells[sectionStart, col2, row, c - 1]);
             row++;
-            ws.Rows[row].Height = 3;
+            ws.Row(row).Height = 3;
             ws.Cells[++row, col2].Value = $"{sectionNumber++}. {Translate("global§experimental_results")}";
             ws.Cells[row, col2].Style.Font.Bold = true;
 
@@ -272,25 +271,23 @@ namespace CellFit.Globals
             }
 
             if (progress != null) progress.Report(new ProgressionIndicator { Message = Translate("cellfit§drawing_charts") + "..." });
-            ws.Rows[row + 1].Height = 8;
+            ws.Row(row + 1).Height = 8;
             row++;
             // The t/V (or t/m) chart plots the RawData sheet, skipping its title row. It therefore
             // spans FirstDataRow to LastDataRow, which GenerateRawDataPage has already set.
             ExcelChart chart = ws.Drawings.AddChart("tV", eChartType.XYScatter);
-            ExcelChartSerie serie = chart.Series.Add("t/x");
+            ExcelChartSerie serie;
             string xLabel = Translate("global§mass") + " (g)";
             string yLabel = "t/m (s/g)";
             if (Test.Unit == DisplayedUnit.Volume)
             {
                 xLabel = Translate("global§volume") + " (mL)";
                 yLabel = "t/V (s/mL)";
-                serie.XSeries = wsRawData.Cells[RawDataBind.FirstDataRow, RawDataBind.ColVolume, RawDataBind.LastDataRow, RawDataBind.ColVolume].FullAddress;
-                serie.Series = wsRawData.Cells[RawDataBind.FirstDataRow, RawDataBind.Colt_V, RawDataBind.LastDataRow, RawDataBind.Colt_V].FullAddress;
+                serie = chart.Series.Add(wsRawData.Cells[RawDataBind.FirstDataRow, RawDataBind.Colt_V, RawDataBind.LastDataRow, RawDataBind.Colt_V].FullAddress, wsRawData.Cells[RawDataBind.FirstDataRow, RawDataBind.ColVolume, RawDataBind.LastDataRow, RawDataBind.ColVolume].FullAddress);
             }
             else
             {
-                serie.XSeries = wsRawData.Cells[RawDataBind.FirstDataRow, RawDataBind.ColMass, RawDataBind.LastDataRow, RawDataBind.ColMass].FullAddress;
-                serie.Series = wsRawData.Cells[RawDataBind.FirstDataRow, RawDataBind.Colt_m, RawDataBind.LastDataRow, RawDataBind.Colt_m].FullAddress;
+                serie = chart.Series.Add(wsRawData.Cells[RawDataBind.FirstDataRow, RawDataBind.Colt_m, RawDataBind.LastDataRow, RawDataBind.Colt_m].FullAddress, wsRawData.Cells[RawDataBind.FirstDataRow, RawDataBind.ColMass, RawDataBind.LastDataRow, RawDataBind.ColMass].FullAddress);
             }
 
             ExcelChartAxis xAxis = chart.XAxis;
@@ -324,24 +321,16 @@ namespace CellFit.Globals
                 unit = "L/m²";
                 yLabel = Translate("global§average_flow_rate");
                 unit2 = "L/h.m²";
-                serie = chart1.Series.Add(xLabel);
-                serie.Header = xLabel;
                 // The CalculatedData sheet has no header row, so its ranges start at row 1 and end
                 // at CalcDataBind.LastRow.
-                serie.XSeries = wsCalculatedData.Cells[1, CalcDataBind.ColTime, CalcDataBind.LastRow, CalcDataBind.ColTime].FullAddress;
-                serie.Series = wsCalculatedData.Cells[1, CalcDataBind.ColVolumePerArea, CalcDataBind.LastRow, CalcDataBind.ColVolumePerArea].FullAddress;
-                s2 = coType.Series.Add(yLabel);
-                s2.XSeries = wsCalculatedData.Cells[1, CalcDataBind.ColTime, CalcDataBind.LastRow, CalcDataBind.ColTime].FullAddress;
-                s2.Series = wsCalculatedData.Cells[1, CalcDataBind.ColGlobalVolumeFlowrate, CalcDataBind.LastRow, CalcDataBind.ColGlobalVolumeFlowrate].FullAddress;
+                serie = chart1.Series.Add(wsCalculatedData.Cells[1, CalcDataBind.ColVolumePerArea, CalcDataBind.LastRow, CalcDataBind.ColVolumePerArea].FullAddress, wsCalculatedData.Cells[1, CalcDataBind.ColTime, CalcDataBind.LastRow, CalcDataBind.ColTime].FullAddress);
+                serie.Header = xLabel;
+                s2 = coType.Series.Add(wsCalculatedData.Cells[1, CalcDataBind.ColGlobalVolumeFlowrate, CalcDataBind.LastRow, CalcDataBind.ColGlobalVolumeFlowrate].FullAddress, wsCalculatedData.Cells[1, CalcDataBind.ColTime, CalcDataBind.LastRow, CalcDataBind.ColTime].FullAddress);
             }
             else
             {
-                serie = chart1.Series.Add(xLabel);
-                serie.XSeries = wsCalculatedData.Cells[1, CalcDataBind.ColTime, CalcDataBind.LastRow, CalcDataBind.ColTime].FullAddress;
-                serie.Series = wsCalculatedData.Cells[1, CalcDataBind.ColMassPerArea, CalcDataBind.LastRow, CalcDataBind.ColMassPerArea].FullAddress;
-                s2 = coType.Series.Add(yLabel);
-                s2.XSeries = wsCalculatedData.Cells[1, CalcDataBind.ColTime, CalcDataBind.LastRow, CalcDataBind.ColTime].FullAddress;
-                s2.Series = wsCalculatedData.Cells[1, CalcDataBind.ColGlobalMassFlowrate, CalcDataBind.LastRow, CalcDataBind.ColGlobalMassFlowrate].FullAddress;
+                serie = chart1.Series.Add(wsCalculatedData.Cells[1, CalcDataBind.ColMassPerArea, CalcDataBind.LastRow, CalcDataBind.ColMassPerArea].FullAddress, wsCalculatedData.Cells[1, CalcDataBind.ColTime, CalcDataBind.LastRow, CalcDataBind.ColTime].FullAddress);
+                s2 = coType.Series.Add(wsCalculatedData.Cells[1, CalcDataBind.ColGlobalMassFlowrate, CalcDataBind.LastRow, CalcDataBind.ColGlobalMassFlowrate].FullAddress, wsCalculatedData.Cells[1, CalcDataBind.ColTime, CalcDataBind.LastRow, CalcDataBind.ColTime].FullAddress);
             }
             serie.Header = xLabel;
             s2.Header = yLabel;
@@ -366,7 +355,7 @@ namespace CellFit.Globals
 
 
 
-            ws.Rows[row].Height = 8;
+            ws.Row(row).Height = 8;
             if (Test.Filtrate != null)
             {
                 sectionStart = ++row;
@@ -397,7 +386,7 @@ namespace CellFit.Globals
             if (Test.Cake != null)
             {
                 row++;
-                ws.Rows[row].Height = 6;
+                ws.Row(row).Height = 6;
                 string title2 = Translate("cellfit§cake");
                 // When washings exist, the cake properties describe the cake after washing, and
                 // the title says so.
@@ -425,7 +414,7 @@ namespace CellFit.Globals
             }
             row++;
 
-            ws.Rows[row].Height = 3;
+            ws.Row(row).Height = 3;
             ws.Cells[++row, col2].Value = $"{sectionNumber++}. {Translate("global§comments")}";
             ws.Cells[row, col2].Style.Font.Bold = true;
             // The comment box merges five rows across the content width. The following row += 4
@@ -474,8 +463,8 @@ namespace CellFit.Globals
                 int c2 = col2 + 5;
                 int sectionNumber = 1;
 
-                ws.Columns[col].Width = 5;
-                ws.Columns[c].Width = 5;
+                ws.Column(col).Width = 5;
+                ws.Column(c).Width = 5;
                 ws.Cells[++row, col + 2].Value = $"{Translate("cellfit§washing")} n°{i + 1}".ToUpper();
                 ExcelRange r = ws.Cells[row, col + 2, row + 3, c - 2];
                 r.Merge = true;
@@ -637,23 +626,15 @@ namespace CellFit.Globals
                 {
                     parameter1 = Translate("cellfit§surface_volume") + " (L/m²)";
                     parameter2 = Translate("global§average_flow_rate") + " (L/h.m²)";
-                    serie = chart.Series.Add("SurfaceVolume");
                     // Hidden wash data sheets have no header row either, so the ranges run from
                     // row 1 to wcddb.LastRow.
-                    serie.XSeries = washCDPage.Cells[1, wcddb.ColTime, wcddb.LastRow, wcddb.ColTime].FullAddress;
-                    serie.Series = washCDPage.Cells[1, wcddb.ColVolumePerArea, wcddb.LastRow, wcddb.ColVolumePerArea].FullAddress;
-                    s2 = coType.Series.Add("AverageFlowRate");
-                    s2.XSeries = washCDPage.Cells[1, wcddb.ColTime, wcddb.LastRow, wcddb.ColTime].FullAddress;
-                    s2.Series = washCDPage.Cells[1, wcddb.ColGlobalVolumeFlowrate, wcddb.LastRow, wcddb.ColGlobalVolumeFlowrate].FullAddress;
+                    serie = chart.Series.Add(washCDPage.Cells[1, wcddb.ColVolumePerArea, wcddb.LastRow, wcddb.ColVolumePerArea].FullAddress, washCDPage.Cells[1, wcddb.ColTime, wcddb.LastRow, wcddb.ColTime].FullAddress);
+                    s2 = coType.Series.Add(washCDPage.Cells[1, wcddb.ColGlobalVolumeFlowrate, wcddb.LastRow, wcddb.ColGlobalVolumeFlowrate].FullAddress, washCDPage.Cells[1, wcddb.ColTime, wcddb.LastRow, wcddb.ColTime].FullAddress);
                 }
                 else
                 {
-                    serie = chart.Series.Add("SurfaceMass");
-                    serie.XSeries = washCDPage.Cells[1, wcddb.ColTime, wcddb.LastRow, wcddb.ColTime].FullAddress;
-                    serie.Series = washCDPage.Cells[1, wcddb.ColMassPerArea, wcddb.LastRow, wcddb.ColMassPerArea].FullAddress;
-                    s2 = coType.Series.Add("AverageFlowRate");
-                    s2.XSeries = washCDPage.Cells[1, wcddb.ColTime, wcddb.LastRow, wcddb.ColTime].FullAddress;
-                    s2.Series = washCDPage.Cells[1, wcddb.ColGlobalMassFlowrate, wcddb.LastRow, wcddb.ColGlobalMassFlowrate].FullAddress;
+                    serie = chart.Series.Add(washCDPage.Cells[1, wcddb.ColMassPerArea, wcddb.LastRow, wcddb.ColMassPerArea].FullAddress, washCDPage.Cells[1, wcddb.ColTime, wcddb.LastRow, wcddb.ColTime].FullAddress);
+                    s2 = coType.Series.Add(washCDPage.Cells[1, wcddb.ColGlobalMassFlowrate, wcddb.LastRow, wcddb.ColGlobalMassFlowrate].FullAddress, washCDPage.Cells[1, wcddb.ColTime, wcddb.LastRow, wcddb.ColTime].FullAddress);
                 }
                 serie.Header = parameter1;
                 s2.Header = parameter2;

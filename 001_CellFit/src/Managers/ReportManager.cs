@@ -1,7 +1,6 @@
 using OfficeOpenXml;
 using OfficeOpenXml.Drawing.Chart;
 using CellFit.Globals;
-using CellFit.Globals.Reports;
 using Managers = CellFit.Managers;
 
 namespace CellFit.Managers

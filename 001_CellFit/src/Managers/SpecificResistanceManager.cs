@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CellFit.Exceptions;
-using System.Reflection.Metadata;
 
 namespace CellFit.Managers
 {

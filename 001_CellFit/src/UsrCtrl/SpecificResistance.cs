@@ -3,6 +3,7 @@ using CellFit.Managers;
 using libBELLENIXCore8_winForms;
 using ScottPlot;
 using ScottPlot.WinForms;
+using Label = System.Windows.Forms.Label;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,4 +1,3 @@
-using CellFit.FramesV2;
 using CellFit.Globals;
 using com.quaronix;
 using System;
@@ -99,7 +98,7 @@ namespace CellFit.UsrCtrl
 
             // Volume data can be plotted only after CalculateVolumeData has run; mass is always
             // available.
-            if ((FTest.Unit == DisplayedUnit.Weight) || (FTest.Unit == DisplayedUnit.Volume && Wash.VolumeCalculated))
+            if ((FTest.Unit == DisplayedUnit.Mass) || (FTest.Unit == DisplayedUnit.Volume && Wash.VolumeCalculated))
             {
                 // Adding the data to the chart
                 if (FTest.Unit == DisplayedUnit.Volume)
@@ -158,18 +157,18 @@ namespace CellFit.UsrCtrl
                     // Time is stored in seconds and shown in minutes, for example 90 s gives 1.5
                     // min.
                     DgvResults[0, i].Value = Math.Round(Wash.TableData[i].Time / 60, 1);
-                    DgvResults[1, i].Value = FTest.Unit == DisplayedUnit.Weight ? Wash.TableData[i].Mass : Math.Round(Wash.TableData[i].Volume, 1);
+                    DgvResults[1, i].Value = FTest.Unit == DisplayedUnit.Mass ? Wash.TableData[i].Mass : Math.Round(Wash.TableData[i].Volume, 1);
                     // Flow rate per second is divided by 1000 and multiplied by 3600, for example
                     // 0.5 g/s gives 1.8 kg/h.
-                    DgvResults[3, i].Value = Math.Round((FTest.Unit == DisplayedUnit.Weight ? (Wash.TableData[i].GlobalMassFlowrate / 1000 * 3600) : (Wash.TableData[i].GlobalVolumeFlowrate / 1000 * 3600)), 1);
+                    DgvResults[3, i].Value = Math.Round((FTest.Unit == DisplayedUnit.Mass ? (Wash.TableData[i].GlobalMassFlowrate / 1000 * 3600) : (Wash.TableData[i].GlobalVolumeFlowrate / 1000 * 3600)), 1);
                     // A zero or negative cell area would make the per-area values divide by zero,
                     // so they are filled with a marker instead.
                     if (FTest.CellArea > 0)
                     {
                         // Amount is divided by 1000 and by the area, for example 500 g over 0.01
                         // m² gives 50 kg/m².
-                        DgvResults[2, i].Value = Math.Round(FTest.Unit == DisplayedUnit.Weight ? (Wash.TableData[i].Mass / 1000 / FTest.CellArea) : (Wash.TableData[i].Volume / 1000) / FTest.CellArea, 2);
-                        DgvResults[4, i].Value = Math.Round((FTest.Unit == DisplayedUnit.Weight ? (Wash.TableData[i].GlobalMassFlowrate / 1000) : (Wash.TableData[i].GlobalVolumeFlowrate / 1000)) / FTest.CellArea * 3600, 2);
+                        DgvResults[2, i].Value = Math.Round(FTest.Unit == DisplayedUnit.Mass ? (Wash.TableData[i].Mass / 1000 / FTest.CellArea) : (Wash.TableData[i].Volume / 1000) / FTest.CellArea, 2);
+                        DgvResults[4, i].Value = Math.Round((FTest.Unit == DisplayedUnit.Mass ? (Wash.TableData[i].GlobalMassFlowrate / 1000) : (Wash.TableData[i].GlobalVolumeFlowrate / 1000)) / FTest.CellArea * 3600, 2);
                     }
                     else
                     {
