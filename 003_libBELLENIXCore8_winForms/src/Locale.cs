@@ -31,7 +31,9 @@ namespace libBELLENIXCore8_winForms
 
         static void Localize(ToolStripItem item, Func<string, string> translate)
         {
-            item.Text = translate(item.Text);
+            // Items such as a progress bar have no text.
+            if (item.Text != null)
+                item.Text = translate(item.Text);
             if (item is ToolStripDropDownItem dropDown)
                 foreach (ToolStripItem child in dropDown.DropDownItems)
                     Localize(child, translate);

@@ -5,31 +5,19 @@ using libBELLENIXCore8_winForms;
 
 namespace CellFit.Tests;
 
-[Collection("Window")]
 public class MainWindowTests
 {
-    // Runs the WinForms message loop until done() holds, so async handlers can finish.
-    internal static void PumpUntil(Func<bool> done)
-    {
-        var until = DateTime.Now.AddSeconds(20);
-        while (!done() && DateTime.Now < until)
-        {
-            Application.DoEvents();
-            Thread.Sleep(10);
-        }
-        Assert.True(done());
-    }
-
     [Fact]
     public void StartsWithoutLicenceAndSavesTheChosenLanguage()
     {
         Assert.False(File.Exists(ThisApp.LicensePath));
+        ThisApp.License = null;
         File.Delete(ThisApp.AppConfigPath);
 
         using var main = new Main();
         main.Show();
         var status = ((StatusStrip)main.Controls.Find("StatusMain", true).Single()).Items["LblStatus"];
-        PumpUntil(() => status.Text == "No licence found");
+        TestSupport.PumpUntil(() => status.Text == "No licence found");
 
         Assert.Null(ThisApp.License);
         Assert.Empty(LicenseChecker.GetLicensedCalculationModules());
@@ -39,7 +27,7 @@ public class MainWindowTests
         var language = (ToolStripMenuItem)menu.Items["MnuLanguage"];
         Assert.Equal("Language", language.Text);
         language.DropDownItems.Cast<ToolStripMenuItem>().Single(x => x.Text == "fr").PerformClick();
-        PumpUntil(() => File.ReadAllText(ThisApp.AppConfigPath).Contains("\"fr\""));
+        TestSupport.PumpUntil(() => File.ReadAllText(ThisApp.AppConfigPath).Contains("\"fr\""));
 
         File.Delete(ThisApp.AppConfigPath);
     }

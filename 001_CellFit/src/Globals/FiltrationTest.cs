@@ -1,6 +1,7 @@
 using CellFit.Interfaces;
 using CellFit.Managers;
 using System;
+using System.ComponentModel;
 using System.Collections.Generic;
 
 namespace CellFit.Globals
@@ -15,6 +16,7 @@ namespace CellFit.Globals
         /// <summary>
         /// List of information relative to the washing during the filtration. Will be Null if there was no washing or the file does not contain that information.
         /// </summary>
+        [Browsable(false)]
         public List<Washing> Washes { get; set; }
         public string Operator { get; set; }
         public DateTime Date { get; set; }
@@ -31,11 +33,14 @@ namespace CellFit.Globals
         public FiltrationType Type { get; set; }
         public DisplayedUnit Unit { get; set; }
         public string PreTreatment { get; set; }
+        [Browsable(false)]
         public Filtrate Filtrate { get; set; }
+        [Browsable(false)]
         public Cake Cake { get; set; }
         public double LoadedMass { get; set; }
         public double Pressure { get; set; }
         public double Temperature { get; set; }
+        [Browsable(false)]
         public List<FiltrationCalculatedData> Data { get; set; }
     }
 }

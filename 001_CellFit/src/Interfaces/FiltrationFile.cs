@@ -20,10 +20,9 @@ namespace CellFit.Interfaces
         public abstract int CheckFileConsistency(string[] fileLines);
 
         /// <summary>
-        /// Mixed delimiters split "\r\n" into an extra empty line, so line counts can include
-        /// blanks.
+        /// "\r\n" is tried first, so a CRLF file splits into the same lines as an LF one.
         /// </summary>
-        protected string[] LineDelimiter = new string[] { Environment.NewLine, "\r", "\n", "\r\n" };
+        protected string[] LineDelimiter = new string[] { "\r\n", Environment.NewLine, "\r", "\n" };
 
         public string[] GetFileLines()
         {
