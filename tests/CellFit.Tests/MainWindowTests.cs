@@ -14,10 +14,7 @@ public class MainWindowTests
         ThisApp.License = null;
         File.Delete(ThisApp.AppConfigPath);
 
-        using var main = new Main();
-        main.Show();
-        var status = ((StatusStrip)main.Controls.Find("StatusMain", true).Single()).Items["LblStatus"];
-        TestSupport.PumpUntil(() => status.Text == "No licence found");
+        using var main = MainTabsTests.ShownMain();   // waits for the translated no-licence status
 
         Assert.Null(ThisApp.License);
         Assert.Empty(LicenseChecker.GetLicensedCalculationModules());
