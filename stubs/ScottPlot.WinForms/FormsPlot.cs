@@ -1,7 +1,8 @@
 // Stand-in for the ScottPlot.WinForms package, which no registry here serves. A UserControl that
-// paints its ScottPlot.Plot (from the served ScottPlot package) rendered at the control's size,
-// so Plot.GetCoordinates maps the control's mouse pixels, and hands mouse input to ScottPlot's
-// own UserInputProcessor (pan, zoom) while that is enabled.
+// paints its ScottPlot.Plot (from the served ScottPlot package) through its Multiplot, rendered at
+// the control's size, so Plot.GetCoordinates maps the control's mouse pixels and the Multiplot
+// knows which plot lies under the mouse, and hands mouse input to ScottPlot's own
+// UserInputProcessor (pan, zoom, middle-click autoscale) while that is enabled.
 using ScottPlot.Interactivity;
 using ScottPlot.Interactivity.UserActions;
 
@@ -29,7 +30,8 @@ namespace ScottPlot.WinForms
             base.OnPaint(e);
             if (Width < 1 || Height < 1) return;
             Plot.ScaleFactor = DisplayScale;
-            using var stream = new MemoryStream(Plot.GetImageBytes(Width, Height, ImageFormat.Png));
+            using var image = Multiplot.Render(Width, Height);
+            using var stream = new MemoryStream(image.GetImageBytes(ImageFormat.Png));
             using var bitmap = new Bitmap(stream);
             e.Graphics.DrawImage(bitmap, 0, 0);
         }
