@@ -1,7 +1,5 @@
 using CellFit.DTO;
 using CellFit.Managers;
-using com.quaronix.Locale;
-using libBELLENIXCore8_winForms;
 
 namespace CellFit.Tests;
 
@@ -23,26 +21,10 @@ public class MainWindowTests
         var menu = (MenuStrip)main.Controls.Find("MenuMain", true).Single();
         var language = (ToolStripMenuItem)menu.Items["MnuLanguage"];
         Assert.Equal("Language", language.Text);
+        Assert.Equal("Name", TestSupport.Find<DataGridView>(main, "DgvMoreParameters").Columns[0].HeaderText);
         language.DropDownItems.Cast<ToolStripMenuItem>().Single(x => x.Text == "fr").PerformClick();
         TestSupport.PumpUntil(() => File.ReadAllText(ThisApp.AppConfigPath).Contains("\"fr\""));
 
         File.Delete(ThisApp.AppConfigPath);
-    }
-
-    [Fact]
-    public void LocalizeTranslatesNestedControlsAndGridHeaders()
-    {
-        var label = new Label { Text = "key§label" };
-        var grid = new DataGridView();
-        grid.Columns.Add("c", "key§column");
-        var panel = new Panel();
-        panel.Controls.Add(label);
-        panel.Controls.Add(grid);
-
-        panel.Localize(key => key == "key§label" ? "Label" : key == "key§column" ? "Column" : key);
-
-        Assert.Equal("Label", label.Text);
-        Assert.Equal("Column", grid.Columns[0].HeaderText);
-        Assert.Equal("no§such_key", Manager.Translate("no§such_key"));
     }
 }

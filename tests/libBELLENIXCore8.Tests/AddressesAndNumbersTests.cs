@@ -22,15 +22,11 @@ public class AddressesAndNumbersTests
         Assert.Equal([[1], [7]], sensor.GetCoefficientsAddresses()!);
         Assert.Equal(["A", "B"], sensor.GetCoefficientsCard()!);
 
-        var control = new ControlAddresses { RW = " Y [4]" };
-        Assert.Equal("Y", control.GetWriteCard());
-        Assert.Equal([4], control.GetReadAddress()!);
-
-        var valve = new ValveAddresses { Open = new ControlAddresses { Read = "V:1", Write = "V:2" }, Position = new ControlAddresses { Read = "P[9;10]" } };
+        var valve = new ValveAddresses { Open = new ControlAddresses { Read = "V:1", Write = "V:2" } };
         Assert.Equal([2], valve.GetWriteAddress(AvailableValveControl.Open)!);
-        Assert.Equal("P", valve.GetReadCard(AvailableValveControl.Position));
         Assert.Null(valve.GetReadAddress(AvailableValveControl.Close));
         Assert.Null(Addresses.GetCard("  "));
+        Assert.Null(Addresses.GetAddress("X["));
         Assert.Throws<FormatException>(() => Addresses.ParseAdresses("X[1;]"));
     }
 

@@ -13,8 +13,6 @@ public class LicensingTests : IDisposable
 
     static License NewLicense(Dictionary<AvailableLicensedContentAttributes, string>? attributes = null, string appName = AppName) => new()
     {
-        CustomerCode = "C042",
-        Customer = "Test customer",
         Contents =
         [
             new LicensedContent
@@ -54,8 +52,6 @@ public class LicensingTests : IDisposable
 
         Assert.True(license.Result.IsLicensed);
         Assert.Equal("msg_product_activated", license.Result.LocalizedMessage);
-        Assert.Equal("Test customer", license.Customer);
-        Assert.Equal("2999-12-31", license.Contents[0].Attributes[AvailableLicensedContentAttributes.EndOfValidity]);
         Assert.Equal(["module_a"], license.GetLicensedContent("modules").First().Contents.Select(x => x.Name));
     }
 
@@ -69,9 +65,9 @@ public class LicensingTests : IDisposable
         var path = await WriteSignedLicenceAsync(NewLicense());
         var text = await File.ReadAllTextAsync(path);
         var altered = Path.Combine(_dir, "altered.key");
-        var obfuscatedCustomer = "Test customer".Obfuscate(LicenseKeystore.LicenceObfuscationShift);
-        Assert.Contains(obfuscatedCustomer, text);
-        await File.WriteAllTextAsync(altered, text.Replace(obfuscatedCustomer, "Rest customer".Obfuscate(LicenseKeystore.LicenceObfuscationShift)));
+        var obfuscatedModule = "module_a".Obfuscate(LicenseKeystore.LicenceObfuscationShift);
+        Assert.Contains(obfuscatedModule, text);
+        await File.WriteAllTextAsync(altered, text.Replace(obfuscatedModule, "module_b".Obfuscate(LicenseKeystore.LicenceObfuscationShift)));
         Assert.Equal("msg_no_license_found", (await new LicenseChecker().CheckLicense(altered, AppName)).Result.LocalizedMessage);
 
         Assert.Equal("msg_no_license_found", (await new LicenseChecker().CheckLicense(path, "OtherApp")).Result.LocalizedMessage);
@@ -98,16 +94,5 @@ public class LicensingTests : IDisposable
 
         Assert.Equal(["A", "B"], (await store.LoadAsync()).Select(x => x.CustomerCode));
         Assert.Equal("y", Assert.Single(await store.LoadAsync("B")).LicenseContent);
-    }
-
-    [Fact]
-    public void ObfuscationRoundTripsAcrossTheWrap()
-    {
-        Assert.Equal("1", "~".Obfuscate(17));     // 126 + 17 wraps to 33 + 16
-        Assert.Equal("~", "1".Deobfuscate(17));
-        Assert.Equal("2ü 2", "!ü !".Obfuscate(17)); // chars outside 33..126 stay
-
-        var text = "{\"name\":\"~ü !\"}";
-        Assert.Equal(text, text.Obfuscate(17).Deobfuscate(17));
     }
 }

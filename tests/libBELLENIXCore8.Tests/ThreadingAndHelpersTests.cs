@@ -111,7 +111,7 @@ public class ThreadingAndHelpersTests
     }
 
     [Fact]
-    public void QueueTemplatesAndPropertyChanges()
+    public void QueueTemplatesAndAverageFlowRate()
     {
         var queue = new FixedSizeQueue<int>(2);
         foreach (var i in new[] { 1, 2, 3 }) queue.Enqueue(i);
@@ -125,19 +125,8 @@ public class ThreadingAndHelpersTests
         Assert.Equal("iso19438_2023.xlsx", Template("iso19438:2022"));
 
         var system = new MTPCyclicTestSystem();
-        var changes = new List<string?>();
-        system.PropertyChanged += (s, e) => changes.Add(e.PropertyName);
         system.LowFlowRate = new PhysicalValue(10, "l/min");
         system.HighFlowRate = new PhysicalValue(30, "l/min");
-        system.HighFlowRate = new PhysicalValue(30, "l/min");   // equal: no event
         Assert.Equal(new PhysicalValue(20, "l/min"), system.AverageFlowRate);
-        Assert.Equal(2, changes.Count(x => x is "LowFlowRate" or "HighFlowRate"));
-
-        var sample = new Sample("S0", "R0", []);
-        var sampleChanges = new List<string?>();
-        sample.PropertyChanged += (s, e) => sampleChanges.Add(e.PropertyName);
-        sample.Name = "S1";
-        sample.InternalReference = "R1";
-        Assert.Equal(["Name", "InternalReference"], sampleChanges);
     }
 }

@@ -9,12 +9,6 @@ namespace libBELLENIXCore8.Licensing
     /// </summary>
     public class License
     {
-        [Newtonsoft.Json.JsonProperty("customer_code"), JsonPropertyName("customer_code")]
-        public string? CustomerCode { get; set; }
-
-        [Newtonsoft.Json.JsonProperty("customer"), JsonPropertyName("customer")]
-        public string? Customer { get; set; }
-
         [Newtonsoft.Json.JsonProperty("contents"), JsonPropertyName("contents")]
         public List<LicensedContent> Contents { get; set; } = new List<LicensedContent>();
 

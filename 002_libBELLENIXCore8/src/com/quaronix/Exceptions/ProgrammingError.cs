@@ -7,7 +7,5 @@ namespace com.quaronix.Exceptions
     public class ProgrammingError : Exception
     {
         public ProgrammingError() { }
-
-        public ProgrammingError(string message) : base(message) { }
     }
 }

@@ -40,8 +40,8 @@ namespace libBELLENIXCore8.DTO.Metrology
         public List<int[]>? GetCoefficientsAddresses() => Coefficients?.Select(ParseAdresses).ToList();
 
         /// <summary>
-        /// Uses GetAddress, so a coefficient without a bracketed part yields a null array despite
-        /// the non-null tuple type.
+        /// Uses GetAddress, so a null or blank coefficient yields a null array despite the non-null
+        /// tuple type.
         /// </summary>
         public IEnumerable<(string?, int[])>? GetCoefficientsInformations() => Coefficients?.Select(x => (GetCard(x), GetAddress(x))!);
     }
