@@ -42,6 +42,13 @@ public class WashingTests
         // Masses 0 to 140 give a step of 10, so every second point is kept.
         Assert.Equal(Enumerable.Range(0, 15).Select(i => 10d * i), wash.GetDisplayedPoints()!.Select(x => x.Mass));
 
+        // A washing with fewer than 15 points lists each point once and ends on its final point.
+        var shortWash = new Washing
+        {
+            CalculatedData = Enumerable.Range(1, 9).Select(i => new FiltrationCalculatedData { Time = 20 * i, Mass = 4 * i }).ToList(),
+        };
+        Assert.Equal(shortWash.CalculatedData, shortWash.GetDisplayedPoints());
+
         wash.CalculateVolumeData();
         Assert.False(wash.VolumeCalculated);
 

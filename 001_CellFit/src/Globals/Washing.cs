@@ -40,7 +40,7 @@ namespace CellFit.Globals
             }
             // Guarantees the final measured point closes the table even when rounding skipped the
             // last target.
-            if (TableData.Count < 15 || TableData.Last() != CalculatedData.Last())
+            if (TableData.Last() != CalculatedData.Last())
                 TableData.Add(CalculatedData.Last());
             return TableData;
         }
