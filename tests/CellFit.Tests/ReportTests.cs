@@ -62,6 +62,9 @@ public class ReportTests : IDisposable
         Assert.Equal(0d, report_ws.Cells[minutes.Start.Row + 1, minutes.Start.Column].Value);
         Assert.Equal(0.17, report_ws.Cells[minutes.Start.Row + 2, minutes.Start.Column].Value);  // 10 s
         Assert.Equal(5d, report_ws.Cells[minutes.Start.Row + 2, minutes.Start.Column + 1].Value); // 5 g
+        // The six points are listed once each: the table ends on 1 min.
+        Assert.Equal(1d, report_ws.Cells[minutes.Start.Row + 6, minutes.Start.Column].Value);
+        Assert.Null(report_ws.Cells[minutes.Start.Row + 7, minutes.Start.Column].Value);
 
         Assert.Contains("Solvent : Ethanol", Texts(sheets["washing_1"]));
 

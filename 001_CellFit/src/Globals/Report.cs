@@ -898,9 +898,9 @@ namespace CellFit.Globals
                     m += step;
                 }
             }
-            // The last measured point is appended when it was not picked, or when fewer than 15
-            // rows were found. The table therefore always ends with the final measurement.
-            if (TableData.Count < 15 || TableData[TableData.Count - 1] != Test.Data[Test.Data.Count - 1])
+            // The last measured point is appended when it was not picked. The table therefore
+            // always ends with the final measurement.
+            if (TableData[TableData.Count - 1] != Test.Data[Test.Data.Count - 1])
             {
                 TableData.Add(Test.Data[Test.Data.Count - 1]);
             }
