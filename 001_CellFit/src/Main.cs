@@ -127,7 +127,7 @@ namespace CellFit
             var modules = Managers.LicenseChecker.GetLicensedCalculationModules();
             if (modules.Contains("specific_resistance"))
             {
-                // A new control each time: UpdateCalculationUI adds plottables on top of the old ones.
+                // A new control each time, on the manager of the test now shown.
                 SpecificResistanceUI = new SpecificResistance(FM);
                 AddTab(Manager.Translate("cellfit§specific_resistance"), SpecificResistanceUI);
             }

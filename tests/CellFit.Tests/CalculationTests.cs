@@ -3,6 +3,8 @@ using CellFit.Exceptions;
 using CellFit.Globals;
 using CellFit.Managers;
 using CellFit.UsrCtrl;
+using ScottPlot.Plottables;
+using ScottPlot.WinForms;
 
 namespace CellFit.Tests;
 
@@ -52,6 +54,22 @@ public class CalculationTests
         Assert.Equal("0.5", TestSupport.Find<Label>(control, "lblSlope").Text);
         Assert.Equal(ExpectedResistance(0.5, 5), control.SRM.SpecificResistance, 6);
         Assert.Equal(control.SRM.SpecificResistance.ToString("G5", ThisApp.CII), TestSupport.Find<Label>(control, "lblSpecificResistance").Text);
+        var plot = TestSupport.Find<FormsPlot>(control, "ChMain").Plot;
+        Assert.Equal(3, plot.GetPlottables().OfType<Marker>().Count());   // every selected point is marked
+
+        // A range from the first volume keeps the first point; one between two volumes selects the next point alone.
+        foreach (var (initial, final, expected) in new[] { ("1", "3", new[] { 1d, 2, 3 }), ("2.2", "2.6", [3d]) })
+        {
+            TestSupport.Find<TextBox>(control, "txtSlopeInitialValue").Text = initial;
+            TestSupport.Find<TextBox>(control, "txtSlopeFinalValue").Text = final;
+            typeof(SpecificResistance).GetMethod("TxtSlopeFinalVolume_Leave", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(control, [null, EventArgs.Empty]);
+            Assert.Equal(expected, control.SRM.UsedData.Select(x => x.Volume));
+        }
+
+        // Another manager's data replaces the series and marks drawn for the first.
+        control.UpdateCalculationUI(LinePoints());
+        Assert.Single(plot.GetPlottables().OfType<Scatter>());
+        Assert.Empty(plot.GetPlottables().OfType<Marker>());
     }
 
     // Mass 1 g/s up to 30 s, then 0.5 g/s.
@@ -72,6 +90,17 @@ public class CalculationTests
         Assert.Contains("Point not found", Assert.Throws<GeneralException>(frm.calculate).Message);
         frm.XMinLowerValue = 5;
         frm.XMaxUpperValue = 58;    // only the last point passes it
+        frm.calculate();
+        Assert.Equal(86, frm.YMaxUpperValue, 9);
+        Assert.Equal(4.1, frm.FiltrationRatio, 9);
+        frm.XMaxLowerValue = 61;    // above the data
         Assert.Contains("Unable to found all boundaries", Assert.Throws<GeneralException>(frm.calculate).Message);
+
+        // At 2 g/cm3 the first sample's 10 g lie above a boundary of 7 that its 5 mL do not reach.
+        var dense = TestSupport.Points((10, 10), (20, 20), (30, 30));
+        dense.Test.Filtrate.Density.Value = 2;
+        dense.CalculateTestVolumeData();
+        var denseRatio = new FlowrateRatioManager(dense) { XMinLowerValue = 7, XMinUpperValue = 12, XMaxLowerValue = 20, XMaxUpperValue = 25 };
+        Assert.Contains("Point not found", Assert.Throws<GeneralException>(denseRatio.calculate).Message);
     }
 }

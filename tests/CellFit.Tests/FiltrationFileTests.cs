@@ -8,12 +8,21 @@ public class FiltrationFileTests
     [Fact]
     public void CrlfCfcFileLoadsItsLeadingFiltrationRows()
     {
-        var test = TestSupport.Load("test.cfc").Test;
+        // Read into a manager that held a CFL file and its volumes.
+        var fm = TestSupport.Load("customer.cfl");
+        fm.Test.Filtrate = TestSupport.Points().Test.Filtrate;
+        fm.CalculateTestInstantVolumeFlowrate();
+        var test = TestSupport.Load("test.cfc", fm).Test;
 
         Assert.Equal(new DateTime(2024, 3, 5, 10, 20, 30), test.Date);
         Assert.Equal(0.003848, test.CellArea);
         Assert.Equal([0d, 10, 20, 30, 40], test.Data.Select(x => x.Time));   // the drying row is left out
         Assert.Equal([0d, 0.5, 0.4, 0.35, 0.25], test.Data.Select(x => x.InstantMassFlowRate));
+        Assert.Equal((null, null, 0d), (test.Washes, test.Operator, test.Pressure));
+
+        test.Filtrate = TestSupport.Points().Test.Filtrate;
+        fm.CalculateTestInstantVolumeFlowrate();
+        Assert.Equal([0d, 0.5, 0.4, 0.35, 0.25], test.Data.Select(x => Math.Round(x.InstantVolumeFlowrate, 9)));
     }
 
     [Fact]

@@ -1,3 +1,4 @@
+using CellFit.Globals;
 using CellFit.Managers;
 using CellFit.UsrCtrl;
 
@@ -30,6 +31,14 @@ public class MainTabsTests
         Assert.Null(main.FM.Test.Cake);
         Assert.Equal([0d, 4, 7.2, 10, 12], main.FM.Test.Data.Select(x => Math.Round(x.Volume, 9)));
         Assert.Equal(0.4, main.FM.Test.Data[1].InstantVolumeFlowrate, 9);
+
+        // A filtrate shown in the control is read back with its aspect and additional settings.
+        var shown = main.FM.Test.Filtrate;
+        shown.Aspect = "Cloudy";
+        shown.MoreParameters = [new Parameter { Label = "pH", Value = "7", Unit = "-" }];
+        filtrate.HydrateUI(shown);
+        Assert.Equal("Cloudy", filtrate.Filtrate.Aspect);
+        Assert.Equal([("pH", "7", "-")], filtrate.Filtrate.MoreParameters.Select(p => (p.Label, p.Value, p.Unit)));
     }
 
     [Fact]

@@ -11,10 +11,10 @@ internal static class TestSupport
 {
     internal static string DataPath(string name) => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", name);
 
-    // Loads a file as File > Open does once its dialog returns the path.
-    internal static FiltrationManager Load(string name)
+    // Loads a file as File > Open does once its dialog returns the path, into a new manager or the one given.
+    internal static FiltrationManager Load(string name, FiltrationManager? into = null)
     {
-        var fm = new FiltrationManager();
+        var fm = into ?? new FiltrationManager();
         try
         {
             Assert.True((bool)typeof(FiltrationManager).GetMethod("ReadFile", BindingFlags.Instance | BindingFlags.NonPublic)!.Invoke(fm, [DataPath(name)])!);

@@ -1,5 +1,6 @@
 using CellFit.Globals;
 using CellFit.UsrCtrl;
+using ScottPlot.WinForms;
 
 namespace CellFit.Tests;
 
@@ -10,6 +11,7 @@ public class WashingTests
     {
         var fm = TestSupport.Load("customer.cfl");
         var wash = fm.Test.Washes[0];
+        wash.Filtrates![0].MoreParameters = [new Parameter { Label = "Colour", Value = "clear", Unit = "" }];
         using (var ui = new WashUI(wash, fm.Test))
         {
             var results = TestSupport.Find<DataGridView>(ui, "DgvResults");
@@ -18,7 +20,12 @@ public class WashingTests
             Assert.Equal(0.7, results[3, 0].Value);              // 0.2 g/s is 0.72 kg/h
             Assert.Equal(1d, results[0, results.Rows.Count - 1].Value);
             Assert.Equal(2, TestSupport.Find<TabControl>(ui, "TabFiltrateControl").TabPages.Count);
+            ui.Hydrate();
+            Assert.Equal([("Colour", "clear", "")], wash.Filtrates[0].MoreParameters!.Select(p => (p.Label, p.Value, p.Unit)));
         }
+        // A washing without filtrates is read back too.
+        using (var noFiltrates = new WashUI(new Washing { CalculatedData = wash.CalculatedData }, fm.Test))
+            noFiltrates.Hydrate();
 
         fm.Test.Unit = DisplayedUnit.Volume;
         using var volumeUI = new WashUI(wash, fm.Test);
@@ -29,6 +36,8 @@ public class WashingTests
         Assert.True(wash.VolumeCalculated);
         Assert.Equal([1.6, 3.2, 4.8, 6.4, 8], wash.CalculatedData!.Select(x => Math.Round(x.Volume, 9)));
         Assert.Equal(1.6, TestSupport.Find<DataGridView>(volumeUI, "DgvResults")[1, 0].Value);
+        volumeUI.ReloadUIForChangingUnit();
+        Assert.Single(TestSupport.Find<FormsPlot>(volumeUI, "ChMain").Plot.GetPlottables());   // one curve, not one per reload
     }
 
     [Fact]

@@ -56,7 +56,8 @@ namespace CellFit.Globals
         public void Generate(string FilePath, IProgress<ProgressionIndicator> progress = null)
         {
             if (progress != null) progress.Report(new ProgressionIndicator { Percentage = 0, Message = Translate("starting_excel") + "..." });
-            XlPackage = StartExcelInstance();
+            // Disposed when Generate returns or throws, with its buffers.
+            using ExcelPackage package = XlPackage = StartExcelInstance();
             ExcelWorkbook wb = XlPackage.Workbook;
             ExcelWorksheet wsVariables;
 

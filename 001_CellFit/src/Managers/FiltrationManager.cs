@@ -38,8 +38,8 @@ namespace CellFit.Managers
         public FiltrationTest Test;
 
         /// <summary>
-        /// Reset only by CalculateTestVolumeData; a new file or a changed density needs that call
-        /// again before volumes are trusted.
+        /// Reset by CalculateTestVolumeData and when a file is read; a changed density needs that
+        /// call again before volumes are trusted.
         /// </summary>
         internal bool VolumeCalculated = false;
 
@@ -128,6 +128,9 @@ namespace CellFit.Managers
         {
             TestFile = new CFCFile();
             TestFile.HydrateWithFile(FilePath);
+            // A new file starts a new test, so nothing of a file read before stays with it.
+            Test = new ConstantPressureFiltrationTest();
+            VolumeCalculated = false;
             Test.Date = TestFile.Date;
             // Fixed cell area in m² for this format; CFL files carry their own area instead.
             Test.CellArea = 0.003848;
@@ -171,6 +174,8 @@ namespace CellFit.Managers
         {
             TestFile = new CFLFile();
             TestFile.HydrateWithFile(FilePath);
+            Test = new ConstantPressureFiltrationTest();
+            VolumeCalculated = false;
             Test.Date = TestFile.Date;
             Test.Operator = TestFile.Operator;
 

@@ -53,11 +53,11 @@ namespace CellFit.Managers
 
             // The first boundary must lie above the first sample so an interpolation always has a
             // previous point at i - 1.
-            if (XMinLowerValue > FM.Test.Data[0].Volume)
+            if (XMinLowerValue > FM.Test.Data[0].Mass)
             {
                 minboundaryOrdered = true;
             }
-            if (XMaxUpperValue <= FM.Test.Data[FM.Test.Data.Count - 1].Volume)
+            if (XMaxUpperValue <= FM.Test.Data[FM.Test.Data.Count - 1].Mass)
             {
                 maxboundaryOrdered = true;
             }
@@ -133,9 +133,7 @@ namespace CellFit.Managers
                         break;
                     }
                 } while (i < FM.Test.Data.Count());
-                // After a break, i is at least one below the count unless the last sample
-                // completed the set, which is then reported as not found.
-                if (i < FM.Test.Data.Count())
+                if (hasMinLowerBoundary && hasMinUpperBoundary && hasMaxLowerBoundary && hasMaxUpperBoundary)
                 {
                     double Gspan = YMaxUpperValue - YMaxLowerValue;
                     double Hspan = YMinUpperValue - YMinLowerValue;

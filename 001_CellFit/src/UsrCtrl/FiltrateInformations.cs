@@ -35,6 +35,11 @@ namespace CellFit.UsrCtrl
             DynamicViscosity = F.DynamicViscosity!.Value.ToString(ThisApp.CII);
             cboDynamicViscosityUnit.SelectedIndex = 0;
             CboDensityUnit.SelectedIndex = 0;
+            TxtAspect.Text = F.Aspect;
+            // Listed with the box ticked, so that reading Filtrate back keeps them.
+            ChkMoreParameters.Checked = F.MoreParameters != null;
+            DgvMoreParameters.Rows.Clear();
+            F.MoreParameters?.ForEach(p => DgvMoreParameters.Rows.Add(p.Label, p.Value, p.Unit));
         }
 
         private Filtrate Hydrate()

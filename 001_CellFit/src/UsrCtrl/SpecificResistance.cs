@@ -81,10 +81,10 @@ namespace CellFit.UsrCtrl
         /// </summary>
         public void UpdateCalculationUI()
         {
-            // Each call adds a new scatter, lines and rectangle to ChMain.Plot without removing
-            // earlier ones. The fields then point to the newest plottables.
+            // The plottables of an earlier call are removed, so only this manager's data is drawn.
             SRM = new SpecificResistanceManager(this.FM);
             MainPlot = ChMain.Plot;
+            MainPlot.Clear();
             MainSerie = MainPlot.Add.Scatter(FM.Test.Data.Select(o => o.Volume).ToArray(), FM.Test.Data.Select(o => o.t_V).ToArray());
             RegressionLine = MainPlot.Add.Line(0, 0, 0, 0);
             RegressionLine.LineWidth = 2;
@@ -230,7 +230,7 @@ namespace CellFit.UsrCtrl
         private void SelectDataOnPlot(int FromIndex, int ToIndex)
         {
             List<Coordinates> _Coordinates = new List<Coordinates>();
-            for (int i = FromIndex; i < ToIndex; i++)
+            for (int i = FromIndex; i <= ToIndex; i++)
             {
                 _Coordinates.Add(new Coordinates(FM.Test.Data[i].Volume, FM.Test.Data[i].t_V));
             }
@@ -332,22 +332,24 @@ namespace CellFit.UsrCtrl
         /// Scans for the first index whose Volume is at least min and stops once Volume reaches max
         /// or the second-to-last point is reached. iMax is then one past the last point below max,
         /// so the bound point is kept. Example: volumes 0,2,4,6,8 with min 3 and max 5 give iMin 2
-        /// and iMax 3. The iMin == 0 test also treats a match at index 0 as "not found yet", which
-        /// has the same result because iMin starts at 0.
+        /// and iMax 3. The point where the scan stops is tested against min too, so min and max
+        /// between the same two volumes select that one point.
         /// </summary>
         private void SelectDataAccordingToMinAndMax(double min, double max)
         {
             int i = 0;
-            int iMin = 0;
+            int iMin = -1;
             int iMax;
             do
             {
-                if (FM.Test.Data[i].Volume >= min && iMin == 0)
+                if (FM.Test.Data[i].Volume >= min && iMin == -1)
                     iMin = i;
                 iMax = ++i;
 
             }
             while (i < FM.Test.Data.Count - 1 && FM.Test.Data[i].Volume < max);
+            if (FM.Test.Data[i].Volume >= min && iMin == -1)
+                iMin = i;
             SelectDataAccordingToIndexes(iMin, iMax);
         }
 
@@ -366,8 +368,6 @@ namespace CellFit.UsrCtrl
                 SelectedData.Add(FM.Test.Data[i]);
             }
             SRM.UsedData = SelectedData;
-            // SelectDataOnPlot uses an exclusive upper bound, so the marker at iMax is not drawn
-            // even though that point is in SelectedData.
             SelectDataOnPlot(iMin, iMax);
             UpdateSelection(iMin, iMax);
             UpdateCalculatedUI();

@@ -27,6 +27,9 @@ namespace CellFit.UsrCtrl
 
 			this.TxtCumulatedMass.Text = WF.CumulatedMass.ToString(ThisApp.CII);
 			this.TxtMass.Text = WF.Mass.ToString(ThisApp.CII);
+			// Listed with the box ticked, so that Hydrate keeps them.
+			this.ChkMoreParameters.Checked = WF.MoreParameters != null;
+			WF.MoreParameters?.ForEach(p => this.DgvMoreParameters.Rows.Add(p.Label, p.Value, p.Unit));
 		}
 		public void Hydrate()
 		{

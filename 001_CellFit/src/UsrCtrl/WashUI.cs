@@ -12,7 +12,7 @@ namespace CellFit.UsrCtrl
         private Globals.Washing Wash;
         private FiltrationTest FTest;
 
-        List<WashFiltrateInformations> AllFiltrates { get; set; }
+        List<WashFiltrateInformations> AllFiltrates { get; set; } = new();
 
         private ScottPlot.Plottables.Scatter WashSerie { get; set; }
 
@@ -44,10 +44,16 @@ namespace CellFit.UsrCtrl
             if (FTest.Unit == DisplayedUnit.Volume)
             {
                 // Detach while reloading so that changes raised during the reload do not re-enter
-                // this handler; it is re-attached right after.
+                // this handler; it is re-attached right after, even when the reload throws.
                 WashInformationsMain.OnCalculationRequired -= WashInformationsMain_OnCalculationRequired;
-                ReloadUIForChangingUnit();
-                WashInformationsMain.OnCalculationRequired += WashInformationsMain_OnCalculationRequired;
+                try
+                {
+                    ReloadUIForChangingUnit();
+                }
+                finally
+                {
+                    WashInformationsMain.OnCalculationRequired += WashInformationsMain_OnCalculationRequired;
+                }
             }
         }
 
@@ -100,11 +106,11 @@ namespace CellFit.UsrCtrl
             // available.
             if ((FTest.Unit == DisplayedUnit.Mass) || (FTest.Unit == DisplayedUnit.Volume && Wash.VolumeCalculated))
             {
-                // Adding the data to the chart
+                // Adding the data to the chart, in place of the previous WashSerie
+                if (WashSerie != null)
+                    MainPlot.Remove(WashSerie);
                 if (FTest.Unit == DisplayedUnit.Volume)
                 {
-                    // Each call adds a new scatter to the plot; the previous WashSerie is not
-                    // removed here.
                     WashSerie = MainPlot.Add.Scatter(Wash.CalculatedData.Select(o => o.Time).ToArray(), Wash.CalculatedData.Select(o => o.Volume).ToArray());
                 }
                 else
@@ -218,7 +224,7 @@ namespace CellFit.UsrCtrl
             Wash.Density = WashInfo.Density;
             Wash.Comment = WashInfo.Comment;
 
-            // AllFiltrates stays null when Wash.Filtrates is null, and this loop then throws.
+            // AllFiltrates stays empty when Wash.Filtrates is null.
             foreach (WashFiltrateInformations wfi in AllFiltrates)
             {
                 wfi.Hydrate();
