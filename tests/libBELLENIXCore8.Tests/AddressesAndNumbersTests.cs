@@ -45,6 +45,13 @@ public class AddressesAndNumbersTests
     }
 
     [Fact]
+    public void GravimetricSampleGivesMilligramsPerLitre()
+    {
+        Assert.Equal(2000, new GravimetricSample { Mass = 2, Volume = 1000 }.Concentration, 9);
+        Assert.True(double.IsNaN(new GravimetricSample { Mass = 2 }.Concentration));
+    }
+
+    [Fact]
     public void NumbersCastAndSplitIntoElements()
     {
         Assert.Equal((byte)2, INumberExt.CastToDataType(2.5, DataType.Byte));

@@ -34,6 +34,12 @@ public class BuilderAndJsonTests
         Assert.Same(cabinet, mtp.Cabinet);
         Assert.Same(info, mtp.TestInformation);
         Assert.Throws<InvalidOperationException>(() => mtpBuilder.Build());
+
+        var newMtpBuilder = new MTPNotebookBuilder();
+        newMtpBuilder.WithBase(version).WithTestInformation(info);
+        var newMtp = newMtpBuilder.Build();
+        Assert.Same(version, newMtp.Version);
+        Assert.Same(info, newMtp.TestInformation);
     }
 
     [Fact]
@@ -76,6 +82,16 @@ public class BuilderAndJsonTests
         Assert.Equal([4, 30, 40], addresses.AdditionnalAddresses);
         addresses.GrowToInclude(new ComSystemAddresses { First = 0, Last = -1 });   // empty range
         Assert.Equal((8, 12), (addresses.First, addresses.Last));
+
+        var next = new ComSystemAddresses { First = 10, Last = 12, AdditionnalAddresses = [14] };
+        next.GrowToInclude(new ComSystemAddresses { First = 13, Last = 15 });
+        var nextEnumerated = new List<int>();
+        foreach (int address in next)
+            nextEnumerated.Add(address);
+        Assert.Equal([10, 11, 12, 13, 14, 15], nextEnumerated);   // 14 once, now in the range
+        var empty = new ComSystemAddresses { First = 0, Last = -1 };
+        empty.GrowToInclude(new ComSystemAddresses { First = 5, Last = 6 });
+        Assert.Equal((5, 6), (empty.First, empty.Last));
 
         var clone = (ComSystemAddresses)addresses.Clone();
         Assert.True(clone.Equals(addresses));

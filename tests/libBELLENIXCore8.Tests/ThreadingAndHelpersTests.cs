@@ -4,6 +4,7 @@ using libBELLENIXCore8.DTO;
 using libBELLENIXCore8.DTO.Tests;
 using com.quaronix.Hardware;
 using net.obrenor.Ext;
+using net.obrenor.Sys;
 using net.obrenor.Threads;
 using System.Reflection;
 
@@ -44,7 +45,7 @@ public class ThreadingAndHelpersTests
             TaskExt.WhenAllOrWhenAnyExceptionAsync([never.Task], cancel.Token).WaitAsync(Timeout));
 
         await Assert.ThrowsAsync<InvalidOperationException>(() =>
-            TaskExt.WhenAllEx(Task.Delay(10), Task.FromException(new InvalidOperationException())).WaitAsync(Timeout));
+            TaskExt.WhenAllEx(never.Task, Task.FromException(new InvalidOperationException())).WaitAsync(Timeout));
     }
 
     [Fact]
@@ -102,6 +103,8 @@ public class ThreadingAndHelpersTests
         Assert.False(TypeExt.Unmanaged<string>._csVrai_b);
         Assert.NotNull(typeof(Derived).getFieldRecursive("_hidden", BindingFlags.Instance | BindingFlags.NonPublic));
         Assert.Null(typeof(Derived).getFieldRecursive("_none", BindingFlags.Instance | BindingFlags.NonPublic));
+        Assert.NotNull(typeof(string).getFieldRecursive("Empty"));   // without flags, as Type.GetField
+        Assert.Equal(IntPtr.Size, SizeOf<string>._csManaged_s32);     // though a string cannot be marshalled
 
         Assert.True(typeof(DataType).cEnumExiste_b_ts((byte)3));
         Assert.False(typeof(DataType).cEnumExiste_b_ts((byte)42));

@@ -116,11 +116,15 @@ public class UserManagementTests
         var existing = NewUserWithPassword();
         var vm = new ManageViewModel();
         Assert.Equal(existing.Login, vm.Login);
+        var changed = new List<string?>();
+        vm.PropertyChanged += (s, e) => changed.Add(e.PropertyName);
 
         vm.AddNewUser();
         Assert.Equal(1, vm.SelectedIndex);
         var added = vm.Users[1];
         Assert.Equal(added.Login, vm.Login);
+        Assert.Contains("FirstName", changed);   // the new user's names are announced
+        Assert.Contains("LastName", changed);
 
         vm.UpdateLogin<ArgumentException>("Bob");
         Assert.Equal("bob", added.Login);

@@ -5,8 +5,8 @@ using libBELLENIXCore8.DTO.Tests;
 namespace libBELLENIXCore8.Builder
 {
     /// <summary>
-    /// Hides the base Notebook, _Built and Build, so the base-class extensions act on a different
-    /// notebook than this Build returns.
+    /// Hides the base Notebook, _Built and Build. The base Notebook is set to this MTP notebook, so
+    /// the base-class extensions act on the notebook that this Build returns.
     /// </summary>
     public class MTPNotebookBuilder : NotebookBuilder<MTPTestInformations>
     {
@@ -17,6 +17,7 @@ namespace libBELLENIXCore8.Builder
         public MTPNotebookBuilder()
         {
             _Built = false;
+            base.Notebook = Notebook;
         }
 
         /// <summary>
@@ -26,6 +27,7 @@ namespace libBELLENIXCore8.Builder
         {
             _Built = false;
             Notebook = new MTPNotebook(notebook);
+            base.Notebook = Notebook;
         }
 
         /// <summary>

@@ -13,7 +13,7 @@ namespace libBELLENIXCore8.Builder
     public class NotebookBuilder<TestInformations> where TestInformations : ITestInformations
     {
         private bool _Built;
-        public Notebook<TestInformations> Notebook { get; private set; } = new Notebook<TestInformations>();
+        public Notebook<TestInformations> Notebook { get; protected set; } = new Notebook<TestInformations>();
 
         public NotebookBuilder()
         {

@@ -44,9 +44,9 @@ namespace libBELLENIXCore8.DTO
             Viscosity = fluid.Viscosity;
             Conductivity = fluid.Conductivity;
             Temperature = fluid.Temperature;
-            // The dictionary itself is shared, so adding a display name to the copy also changes
-            // the source.
-            DisplayNames = fluid.DisplayNames;
+            // The dictionary is copied, so adding a display name to the copy leaves the source as it
+            // is.
+            DisplayNames = new Dictionary<AvailableLanguageCodes, string>(fluid.DisplayNames);
         }
 
         /// <summary>

@@ -18,15 +18,15 @@ namespace libBELLENIXCore8.DTO
         /// </summary>
         public double Concentration
         {
-            // Mass is in g and volume in mL, so mass / volume / 1000 is not mg/L; 2 g in 1000 mL
-            // gives 0.000002.
+            // Mass is in g and volume in mL, so mg/L is mass / volume * 1E6; 2 g in 1000 mL gives
+            // 2000.
             get
             {
                 // A zero volume returns NaN instead of dividing by zero, so callers must check for
                 // NaN.
                 if(this.Volume == 0)
                     return double.NaN;
-                return (double)(this.Mass / this.Volume / 1E3);
+                return (double)(this.Mass / this.Volume * 1E6);
             }
         }
         /// <summary>

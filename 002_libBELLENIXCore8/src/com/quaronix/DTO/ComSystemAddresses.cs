@@ -56,9 +56,13 @@ public class ComSystemAddresses : ICloneable, IEquatable<ComSystemAddresses>
         // An empty other range must not widen ours, or its First and Last would drag the bounds.
         if (other.MainRangeCount > 0)
         {
+            // An empty own range takes the other's bounds, so its stale ones are not kept.
+            if (MainRangeCount <= 0) (First, Last) = (other.First, other.Last);
             if (other.First < First) First = other.First;
             if (other.Last > Last) Last = other.Last;
         }
+        // Own extras that the widened range now covers leave the set, so they are not listed twice.
+        _AdditionnalAddresses.RemoveWhere(MainRangeIncludes);
         foreach (var v in other._AdditionnalAddresses)
         {
             // Addresses already covered by the widened range are dropped so they are not listed
@@ -89,6 +93,7 @@ public class ComSystemAddresses : ICloneable, IEquatable<ComSystemAddresses>
 
     public bool Equals(ComSystemAddresses? other)
     {
+        if (other is null) return false;
         if (First != other.First) return false;
         if (Last != other.Last) return false;
         // Both sets are sorted, so comparing in sequence is comparing as sets.

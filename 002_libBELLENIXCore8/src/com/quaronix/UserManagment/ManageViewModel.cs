@@ -47,9 +47,10 @@ public class ManageViewModel : INotifyPropertyChanged
             // Fields are reloaded from the newly chosen user before the role flags are announced.
             var user = Users[value];
 
+            // FirstName and LastName already read the new user, so they are only announced.
             Login = user.Login;
-            FirstName = user.FirstName;
-            LastName = user.LastName;
+            this.propertyChanged(nameof(FirstName));
+            this.propertyChanged(nameof(LastName));
 
             this.propertyChanged(nameof(IsOperator));
             this.propertyChanged(nameof(IsCalibrator));
@@ -162,9 +163,10 @@ public class ManageViewModel : INotifyPropertyChanged
 
     public void UpdateLogin<E>(string newLogin) where E : Exception, new()
     {
-        // The manager is changed first; if it throws, the shown login stays as it was.
+        // The manager is changed first; if it throws, the shown login stays as it was. The login
+        // shown is the one the manager stored.
         Manager.messageLoopSingleton.ChangeLogin<E>(Users[SelectedIndex], newLogin);
-        Login = newLogin;
+        Login = Users[SelectedIndex].Login;
     }
 
     public void RemoveUser<E>() where E : Exception, new()
@@ -180,8 +182,8 @@ public class ManageViewModel : INotifyPropertyChanged
         {
             var user = Users[SelectedIndex];
             Login = user.Login;
-            FirstName = user.FirstName;
-            LastName = user.LastName;
+            this.propertyChanged(nameof(FirstName));
+            this.propertyChanged(nameof(LastName));
 
             this.propertyChanged(nameof(IsOperator));
             this.propertyChanged(nameof(IsCalibrator));

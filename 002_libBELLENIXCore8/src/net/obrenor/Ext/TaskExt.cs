@@ -76,14 +76,17 @@ public static class TaskExt
 	/// <exception cref="OperationCanceledException"></exception>
 	public static async Task WhenAllEx(CancellationToken cancellation, IList<Task> tasks)
 	{
-		// Only the latest non-cancellation failure is kept. Earlier ones are overwritten.
+		// The first non-cancellation failure ends the wait and is the one thrown.
 		Exception? error = null;
-		foreach (var task in tasks)
+		var pending = new List<Task>(tasks);
+		while (error == null && pending.Count > 0)
 		{
+			// Tasks are awaited in completion order, so a failure is observed as soon as it
+			// happens, whatever the tasks before it in the list are doing.
+			var task = await Task.WhenAny(pending).ContinueHorsContexte(cancellation);
+			pending.Remove(task);
 			try
 			{
-				// Tasks are awaited in list order, so a failure in a later task is observed only
-				// after every earlier task has completed.
 				await task.ContinueHorsContexte(cancellation);
 			}
 			catch (OperationCanceledException)
@@ -100,7 +103,6 @@ public static class TaskExt
 
 		if (error != null)
 		{
-			// Reached only after every task has been awaited.
 			throw error.Rethrow();
 		}
 	}

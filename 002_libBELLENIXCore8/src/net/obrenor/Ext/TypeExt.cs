@@ -27,9 +27,10 @@ namespace net.obrenor.Ext
             return Enum.GetName(this_t, valeurEnum);
         }
 
-        public static System.Reflection.FieldInfo? getFieldRecursive(this Type this_t, string name, System.Reflection.BindingFlags ùflags_bf = System.Reflection.BindingFlags.Default)
+        public static System.Reflection.FieldInfo? getFieldRecursive(this Type this_t, string name, System.Reflection.BindingFlags ùflags_bf = System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static)
         {
-            // The lookup on each type uses the same flags as the caller passed.
+            // The lookup on each type uses the same flags as the caller passed; without flags, the
+            // public instance and static fields, as Type.GetField(name) finds them.
             var res_fi = this_t.GetField(name, ùflags_bf);
             if (res_fi != null)
             {

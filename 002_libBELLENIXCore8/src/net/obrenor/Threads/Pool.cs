@@ -48,7 +48,7 @@ public class Pool {
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
 		public void OnCompleted(Action continuation) {
 			// A lambda inside a struct cannot capture `this`, so the field is copied first. The
-			// pool thread keeps this priority after the continuation returns.
+			// runtime sets the pool thread back to normal priority once the work item returns.
 			var Priority_s32 = _ThreadPriority_s32; // pour choper la closure.
 			ThreadPool.QueueUserWorkItem(_ => { Thread.CurrentThread.Priority = Priority_s32; continuation(); });
 		}
