@@ -11,6 +11,7 @@ public class WashingTests
     {
         var fm = TestSupport.Load("customer.cfl");
         var wash = fm.Test.Washes[0];
+        wash.MoreParameters = [new Parameter { Label = "Flow", Value = "2", Unit = "L/h" }];
         wash.Filtrates![0].MoreParameters = [new Parameter { Label = "Colour", Value = "clear", Unit = "" }];
         using (var ui = new WashUI(wash, fm.Test))
         {
@@ -20,7 +21,8 @@ public class WashingTests
             Assert.Equal(0.7, results[3, 0].Value);              // 0.2 g/s is 0.72 kg/h
             Assert.Equal(1d, results[0, results.Rows.Count - 1].Value);
             Assert.Equal(2, TestSupport.Find<TabControl>(ui, "TabFiltrateControl").TabPages.Count);
-            ui.Hydrate();
+            ui.Hydrate();   // the additional settings shown are read back
+            Assert.Equal([("Flow", "2", "L/h")], wash.MoreParameters!.Select(p => (p.Label, p.Value, p.Unit)));
             Assert.Equal([("Colour", "clear", "")], wash.Filtrates[0].MoreParameters!.Select(p => (p.Label, p.Value, p.Unit)));
         }
         // A washing without filtrates is read back too.

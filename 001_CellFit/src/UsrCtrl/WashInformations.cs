@@ -29,6 +29,9 @@ namespace CellFit.UsrCtrl
             if (W.Density != null)
                 Density = W.Density;
             Comment = W.Comment ?? string.Empty;
+            // Listed with the box ticked, so that WashUI.Hydrate keeps them.
+            ChkMoreParameters.Checked = W.MoreParameters != null;
+            W.MoreParameters?.ForEach(p => DgvMoreParameters.Rows.Add(p.Label, p.Value, p.Unit));
         }
 
         public string Fluid { get => TxtFluid.Text; set => TxtFluid.Text = value; }
