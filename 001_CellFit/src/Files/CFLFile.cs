@@ -165,9 +165,9 @@ namespace CellFit.Files
                                         }
 
                                         double temp = 0;
-                                        if(Double.TryParse(GetLineInformations(fileLines, 13 + (iWash * 3)).Item2, ThisApp.NS, ThisApp.CII, out var temptemp))
+                                        if(Double.TryParse(GetLineInformations(fileLines, 13 + (iWash * 3)).Item2, ThisApp.NS, ThisApp.CII, out var tempTemperature))
                                         {
-                                            temp = temptemp;
+                                            temp = tempTemperature;
                                         }
 
                                         PhysicalQuantity? density = null;
@@ -209,9 +209,9 @@ namespace CellFit.Files
                                             }
 
                                             double temp = 0;
-                                            if (Double.TryParse(GetLineInformations(fileLines, 15 + (iWash * 3)).Item2, ThisApp.NS, ThisApp.CII, out var temptemp))
+                                            if (Double.TryParse(GetLineInformations(fileLines, 15 + (iWash * 3)).Item2, ThisApp.NS, ThisApp.CII, out var tempTemperature))
                                             {
-                                                temp = temptemp;
+                                                temp = tempTemperature;
                                             }
                                             Washes.Add(new Washing()
                                             {

@@ -32,7 +32,7 @@ namespace CellFit.Globals
         /// Gives both axes black borders with grey dashed major gridlines, and a black plot-area
         /// border.
         /// </summary>
-        internal static void DesigingChart(ExcelChart C)
+        internal static void DesignChart(ExcelChart C)
         {
             ExcelChartAxis YAxe = C.YAxis;
             YAxe.Border.Fill.Color = ExcelFormatting.BELLENIXBlack;

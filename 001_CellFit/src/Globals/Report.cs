@@ -298,7 +298,7 @@ namespace CellFit.Globals
             yAxis.Title.Text = yLabel;
             yAxis.Title.Rotation = 270;
             yAxis.MinorTickMark = eAxisTickMark.None;
-            ExcelFormatting.DesigingChart(chart);
+            ExcelFormatting.DesignChart(chart);
             chart.Legend.Remove();
             // The two charts sit side by side, at columns 1 and 7, on the same rows. They are 275
             // px high, which the later row += 15 leaves room for.
@@ -350,7 +350,7 @@ namespace CellFit.Globals
             yAxis3.Title.Text = yLabel + " (" + unit2 + ")";
             yAxis3.Title.Rotation = 270;
             yAxis3.MinorTickMark = eAxisTickMark.None;
-            ExcelFormatting.DesigingChart(chart1);
+            ExcelFormatting.DesignChart(chart1);
             chart1.Legend.Position = eLegendPosition.Bottom;
             row += 15;
 
@@ -650,7 +650,7 @@ namespace CellFit.Globals
                 yAxis2.Title.Text = parameter2;
                 yAxis2.Title.Rotation = 270;
                 yAxis2.MinorTickMark = eAxisTickMark.None;
-                ExcelFormatting.DesigingChart(chart);
+                ExcelFormatting.DesignChart(chart);
                 chart.Legend.Position = eLegendPosition.Bottom;
                 row += 13;
 

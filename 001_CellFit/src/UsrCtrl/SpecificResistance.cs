@@ -157,7 +157,7 @@ namespace CellFit.UsrCtrl
         /// <summary>
         /// The rectangle to displayed to ouput.
         /// </summary>
-        private CoordinateRect MouseSlectionRect => new CoordinateRect(MouseDownCoordinates, MouseNowCoordinates);
+        private CoordinateRect MouseSelectionRect => new CoordinateRect(MouseDownCoordinates, MouseNowCoordinates);
 
         /// <summary>
         /// Each press starts a new box, and any earlier point set is discarded.
@@ -180,7 +180,7 @@ namespace CellFit.UsrCtrl
             MouseNowCoordinates = MainPlot.GetCoordinates(e.X, e.Y);
             // Assigning CoordinateRect resizes the existing rectangle in place. Nothing new is
             // added to the plot on each move.
-            SelectionRectangle.CoordinateRect = MouseSlectionRect;
+            SelectionRectangle.CoordinateRect = MouseSelectionRect;
             ChMain.Refresh();
         }
 
@@ -190,8 +190,8 @@ namespace CellFit.UsrCtrl
             SelectionRectangle.IsVisible = false;
             // Where is lazy, and the filter is evaluated again each time selectedPoints is
             // enumerated. SelectDataFrom enumerates it twice (Min and Max), and both passes must
-            // run before MouseSlectionRect is reset to NaN below.
-            selectedPoints = MainSerie.Data.GetScatterPoints().Where(MouseSlectionRect.Contains);
+            // run before MouseSelectionRect is reset to NaN below.
+            selectedPoints = MainSerie.Data.GetScatterPoints().Where(MouseSelectionRect.Contains);
             try
             {
                 SelectDataFrom(selectedPoints);

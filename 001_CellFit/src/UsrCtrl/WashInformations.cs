@@ -19,7 +19,7 @@ namespace CellFit.UsrCtrl
             UIDensityWash.OnDensityChanged += (s, e) => OnCalculationRequired?.Invoke(this, EventArgs.Empty);
         }
 
-        public void HydateUI(Washing W)
+        public void HydrateUI(Washing W)
         {
             Fluid = W.Fluid ?? string.Empty;
             Pressure = W.Pressure.ToString(ThisApp.CII);

@@ -77,7 +77,7 @@ namespace CellFit.UsrCtrl
         /// </summary>
         private void HydrateUI()
         {
-            WashInformationsMain.HydateUI(Wash);
+            WashInformationsMain.HydrateUI(Wash);
             LoadChart();
             LoadResultTable();
             LoadFiltrates();
