@@ -478,8 +478,7 @@ namespace CellFit.Globals
                 // skip past it.
                 row += 3;
 
-                ExcelRange c3 = ws.Cells[++row, col2];
-                c3.Value = $"{sectionNumber++}. {Translate("global§operating_conditions")}";
+                ws.Cells[++row, col2].Value = $"{sectionNumber++}. {Translate("global§operating_conditions")}";
                 ws.Cells[row, col2].Style.Font.Bold = true;
 
                 int startRow = row + 1;
@@ -511,8 +510,7 @@ namespace CellFit.Globals
                 // below is still drawn from CalculatedData either way.
                 if (wash.TableData != null)
                 {
-                    ExcelRange a3 = ws.Cells[++row, col2];
-                    a3.Value = $"{sectionNumber++}. {Translate("global§experimental_results")}";
+                    ws.Cells[++row, col2].Value = $"{sectionNumber++}. {Translate("global§experimental_results")}";
                     ws.Cells[row, col2].Style.Font.Bold = true;
                     int colTime = col2 + 2;
                     int colQuantity = colTime + 1;
@@ -711,9 +709,9 @@ namespace CellFit.Globals
                     new XlVariables { Key = "regression start volume", Value = SpecificResistanceModule.UsedData != null ? SpecificResistanceModule.UsedData.First().Volume : 0 },
                     new XlVariables { Key = "regression end volume", Value = SpecificResistanceModule.UsedData != null ? SpecificResistanceModule.UsedData.Last().Volume : 0 },
                     new XlVariables { Key = "filtration end volume", Value = SpecificResistanceModule.EndFiltrationValue },
-                    new XlVariables { Key = "slope (s/mL2)", Value = (double)SpecificResistanceModule.Slope },
-                    new XlVariables { Key = "intercept (s/mL)", Value = (double)SpecificResistanceModule.YIntercept },
-                    new XlVariables { Key = "r2", Value = (double)SpecificResistanceModule.CoefficientOfDetermination },
+                    new XlVariables { Key = "slope (s/mL2)", Value = SpecificResistanceModule.Slope },
+                    new XlVariables { Key = "intercept (s/mL)", Value = SpecificResistanceModule.YIntercept },
+                    new XlVariables { Key = "r2", Value = SpecificResistanceModule.CoefficientOfDetermination },
                 });
             }
 
@@ -721,14 +719,14 @@ namespace CellFit.Globals
             {
                 vars.AddRange(new XlVariables[]
                 {
-                    new XlVariables { Key = "Fr min0 volume", Value = (double)FiltrationRatioModule.XMinLowerValue },
-                    new XlVariables { Key = "Fr min1 volume", Value = (double)FiltrationRatioModule.XMinUpperValue },
-                    new XlVariables { Key = "Fr max0 volume", Value = (double)FiltrationRatioModule.XMaxLowerValue },
-                    new XlVariables { Key = "Fr max1 volume", Value = (double)FiltrationRatioModule.XMaxUpperValue },
-                    new XlVariables { Key = "Fr min0 flowrate", Value = (double)FiltrationRatioModule.YMinLowerValue },
-                    new XlVariables { Key = "Fr min1 flowrate", Value = (double)FiltrationRatioModule.YMinUpperValue },
-                    new XlVariables { Key = "Fr max0 flowrate", Value = (double)FiltrationRatioModule.YMaxLowerValue },
-                    new XlVariables { Key = "Fr max1 flowrate", Value = (double)FiltrationRatioModule.YMaxUpperValue },
+                    new XlVariables { Key = "Fr min0 volume", Value = FiltrationRatioModule.XMinLowerValue },
+                    new XlVariables { Key = "Fr min1 volume", Value = FiltrationRatioModule.XMinUpperValue },
+                    new XlVariables { Key = "Fr max0 volume", Value = FiltrationRatioModule.XMaxLowerValue },
+                    new XlVariables { Key = "Fr max1 volume", Value = FiltrationRatioModule.XMaxUpperValue },
+                    new XlVariables { Key = "Fr min0 flowrate", Value = FiltrationRatioModule.YMinLowerValue },
+                    new XlVariables { Key = "Fr min1 flowrate", Value = FiltrationRatioModule.YMinUpperValue },
+                    new XlVariables { Key = "Fr max0 flowrate", Value = FiltrationRatioModule.YMaxLowerValue },
+                    new XlVariables { Key = "Fr max1 flowrate", Value = FiltrationRatioModule.YMaxUpperValue },
                 });
             }
 

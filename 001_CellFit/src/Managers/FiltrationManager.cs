@@ -61,7 +61,6 @@ namespace CellFit.Managers
             {
                 string FiltrationExtension = string.Empty;
                 string ALLFiltrationExtension = string.Empty;
-                string ExcelExtension = string.Empty;
 
                 // Builds e.g. "*.cfc;*.cfl" for the combined entry and "Filtration file
                 // (*.cfc)|*.cfc|Filtration file 2 (*.cfl)|*.cfl" for the single ones.
@@ -220,7 +219,7 @@ namespace CellFit.Managers
                 }
                 i++;
             }
-            Test.Washes = (TestFile as CFLFile).Washes;
+            Test.Washes = cfl_file.Washes;
             if (Test.Washes?.Count > 0)
             {
                 // Wash times are made relative to the end of the previous phase, starting from the

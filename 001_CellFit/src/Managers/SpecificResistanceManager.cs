@@ -38,8 +38,8 @@ namespace CellFit.Managers
             {
                 // UsedData must be set beforehand; a null list fails here and comes back as
                 // GeneralException.
-                double[] x = UsedData.Select(o => (double)o.Volume).ToArray();
-                double[] y = UsedData.Select(o => (double)o.t_V).ToArray();
+                double[] x = UsedData.Select(o => o.Volume).ToArray();
+                double[] y = UsedData.Select(o => o.t_V).ToArray();
 
                 var result = SimpleRegression.Fit(x, y);
 
@@ -53,10 +53,8 @@ namespace CellFit.Managers
                 {
                     if (FM.Test.Type == FiltrationType.ConstantPressure || FM.Test.Type == FiltrationType.PressureStep)
                     {
-                        if (FM.Test is ConstantPressureFiltrationTest)
+                        if (FM.Test is ConstantPressureFiltrationTest test)
                         {
-                            ConstantPressureFiltrationTest test = FM.Test as ConstantPressureFiltrationTest;
-
                             // Viscosity in Pa·s times dry mass with the /1000 divisor; any zero
                             // makes the resistance undefined.
                             double Denominator = Converter.GetDynamicViscosityInUnit(test.Filtrate.DynamicViscosity, "Pa.s") * test.Cake.DryMass / 1000;
