@@ -46,11 +46,11 @@ namespace libBELLENIXCore8.DTO.Metrology
 
             // Example: "C1:3;5" gives [3, 5] and "C1:7" gives [7]. A missing colon throws
             // IndexOutOfRangeException.
-            string[] a = addr.Split(':');
+            string[] cardAndAddresses = addr.Split(':');
             // int.Parse throws on an empty or non-numeric part, such as a trailing ";".
-            if (!a[1].Contains(';'))
-                return new int[] { int.Parse(a[1]) };
-            return a[1].Split(';').Select(x => int.Parse(x)).ToArray();
+            if (!cardAndAddresses[1].Contains(';'))
+                return new int[] { int.Parse(cardAndAddresses[1]) };
+            return cardAndAddresses[1].Split(';').Select(x => int.Parse(x)).ToArray();
         }
 
         /// <summary>

@@ -101,9 +101,9 @@ public class IntToRadix {
 		return Res_u64;
 	}
 
-	unsafe public static string tsEncodeVersChars(byte[] sSymb_a, ulong sValeur_u64, int sNbifsrs) {
+	unsafe public static string tsEncodeVersChars(byte[] sSymb_a, ulong sValeur_u64, int sNbChars_s32) {
 		fixed (byte* __pinned_p = sSymb_a) {
-			return new string('\0', sNbifsrs * (int)sSymb_a[^1] >> 5);
+			return new string('\0', sNbChars_s32 * sSymb_a[^1] >> 5);
 		}
 	}
 }

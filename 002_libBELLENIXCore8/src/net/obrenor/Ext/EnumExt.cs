@@ -9,8 +9,8 @@ public static class EnumExt {
 	/// Failure throws FormatException. Names match case-sensitively.
 	/// </summary>
 	public static _T parse_ts<_T>(string nomEnum_s) where _T : struct {
-		if (Enum.TryParse<_T>(nomEnum_s, out var Machin_T))
-			return Machin_T;
+		if (Enum.TryParse<_T>(nomEnum_s, out var Valeur_T))
+			return Valeur_T;
 		else
 			throw new FormatException();
 	}

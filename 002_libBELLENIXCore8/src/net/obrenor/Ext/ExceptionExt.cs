@@ -65,8 +65,8 @@ public static class ExceptionExt {
 	}
 
 	public static E? ConvertTo<E>(this Exception ùEx) where E : Exception, new() {
-		if (ùEx is E ԧOk)
-			return ԧOk;
+		if (ùEx is E ok_e)
+			return ok_e;
 		var ThisEx = new E();
 		ThisEx.CopieDepuis(ùEx);
 		return ThisEx;

@@ -187,10 +187,10 @@ public static class TaskExt
 		/// Empty because this scheduler keeps no queue of its own. Work is handed straight to the
 		/// pool.
 		/// </summary>
-		readonly Task[] _a = new Task[0];
+		readonly Task[] _NoTask_a = new Task[0];
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
-		protected override IEnumerable<Task> GetScheduledTasks() => _a;
+		protected override IEnumerable<Task> GetScheduledTasks() => _NoTask_a;
 
 		// ThreadPool : poster
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -296,10 +296,10 @@ public static class TaskExt
 		/// </summary>
 		public readonly static SchedulerEnThreadpool_ts _csInstance_set = new();
 
-		readonly Task[] _a = new Task[0];
+		readonly Task[] _NoTask_a = new Task[0];
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
-		protected override IEnumerable<Task> GetScheduledTasks() => _a;
+		protected override IEnumerable<Task> GetScheduledTasks() => _NoTask_a;
 
 		// ThreadPool : poster
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -557,10 +557,10 @@ public static class TaskExt
 		/// </summary>
 		public readonly static SchedulerPosteEnMessageLoop_ts _csInstance_spt = new();
 
-		readonly Task[] _a = new Task[0];
+		readonly Task[] _NoTask_a = new Task[0];
 
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
-		protected override IEnumerable<Task> GetScheduledTasks() => _a;
+		protected override IEnumerable<Task> GetScheduledTasks() => _NoTask_a;
 
 		// message loop : poster
 		[MethodImpl(MethodImplOptions.AggressiveInlining)]
