@@ -26,7 +26,7 @@ namespace libBELLENIXCore8.DTO
                 // NaN.
                 if(this.Volume == 0)
                     return double.NaN;
-                return (double)(this.Mass / this.Volume * 1E6);
+                return this.Mass / this.Volume * 1E6;
             }
         }
         /// <summary>

@@ -59,57 +59,44 @@ namespace com.quaronix.Ext
 			// width. A boxed value cannot unbox to any other type.
 			switch (data)
 			{
-				case bool:
-					var @bool = (bool)data;
+				case bool @bool:
 					SetAt(array, uElementIndex, @bool);
 					break;
-				case byte:
-					var @byte = (byte)data;
+				case byte @byte:
 					SetAt(array, uElementIndex, @byte);
 					break;
-				case sbyte:
-					var @sbyte = (sbyte)data;
+				case sbyte @sbyte:
 					SetAt(array, uElementIndex, @sbyte);
 					break;
-				case ushort:
-					var @ushort = (ushort)data;
+				case ushort @ushort:
 					SetAt(array, uElementIndex, @ushort);
 					break;
-				case short:
-					var @short = (short)data;
+				case short @short:
 					SetAt(array, uElementIndex, @short);
 					break;
-				case Half:
-					var @half = (Half)data;
+				case Half @half:
 					SetAt(array, uElementIndex, @half);
 					break;
                 // Char is accepted here even though the number helpers in INumberExt reject it.
-                case char:
-                    var @char = (char)data;
+                case char @char:
                     SetAt(array, uElementIndex, @char);
                     break;
-                case uint:
-					var @uint = (uint)data;
+                case uint @uint:
 					SetAt(array, uElementIndex, @uint);
 					break;
-				case int:
-					var @int = (int)data;
+				case int @int:
 					SetAt(array, uElementIndex, @int);
 					break;
-				case float:
-					var @float = (float)data;
+				case float @float:
 					SetAt(array, uElementIndex, @float);
 					break;
-				case ulong:
-					var @ulong = (ulong)data;
+				case ulong @ulong:
 					SetAt(array, uElementIndex, @ulong);
 					break;
-				case long:
-					var @long = (long)data;
+				case long @long:
 					SetAt(array, uElementIndex, @long);
 					break;
-				case double:
-					var @double = (double)data;
+				case double @double:
 					SetAt(array, uElementIndex, @double);
 					break;
 				default: throw new ProgrammingError();

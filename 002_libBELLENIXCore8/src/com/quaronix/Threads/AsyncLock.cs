@@ -48,9 +48,7 @@ namespace com.quaronix.Threads
 
         public new async Task<Locked> tsLockAsync(CancellationToken cancellationToken = default)
         {
-            T reff = _Data;
-
-            return new (reff, await base.tsLockAsync(cancellationToken).ContinueHorsContexte(cancellationToken)); // la continuation de base.tsLockAsync() est forcée hors du contexte de synchronisation
+            return new (_Data, await base.tsLockAsync(cancellationToken).ContinueHorsContexte(cancellationToken)); // la continuation de base.tsLockAsync() est forcée hors du contexte de synchronisation
         }
 
         public struct Locked(T data, IDisposable toRelease): IDisposable
